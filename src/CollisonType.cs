@@ -1,0 +1,8 @@
+/// <summary>
+/// What the bike hit; decides the durability lost.
+/// </summary>
+public enum CollisonType {
+	Car,
+	Confine,
+	Gun
+}

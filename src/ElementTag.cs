@@ -1,0 +1,8 @@
+/// <summary>
+/// Object tags compared by name.
+/// </summary>
+public enum ElementTag {
+	MotorControl,
+	BossAI,
+	Car
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// The menu screen (or the race) that is active.
+/// </summary>
+public enum SceneMode {
+	HomePageMode,
+	ConfigureMode,
+	ChooseCarMode,
+	GamePlayMode
+}
