@@ -105,11 +105,11 @@ public class MotoControl : MonoBehaviour {
 			StopAllCarSaveMe();
 			isStopAllCarFirst = false ;
 		}
-		if(isUsedBoss3Skill && (Time.time - boss3SkillLastTime) >Config.motorModel.GetSkillDuration()){
+		if(isUsedBoss3Skill && (Time.time - boss3SkillLastTime) >Config.skill3LastCD){
 			StopBoss3Skill();
 		}
 		if(isUsedBoss4Skill ){
-			if((Time.time -boss4SkillLastTime)>Config.motorModel.GetSkillDuration()){
+			if((Time.time -boss4SkillLastTime)>Config.skill4LastCD){
 				StopBoss4Skill();
 			}
 			// The Boss4 ground effect follows the bike at a fixed height of 0.2.
@@ -117,7 +117,7 @@ public class MotoControl : MonoBehaviour {
 				groundObj.transform.position = new Vector3(transform.position.x,0.2f,transform.position.z);
 			}
 		}
-		if(isUsedBoss5Skill && (Time.time - boss5SkillLastTime) >Config.motorModel.GetSkillDuration()){
+		if(isUsedBoss5Skill && (Time.time - boss5SkillLastTime) >Config.skill5LastCD){
 			StopBoss5Skill();
 
 		}

@@ -78,7 +78,7 @@ public class RankingUI : MonoBehaviour
 				string uplayerName = listUser [0] ["playerName"].ToString ();
 				string urank = listUser [0] ["rank"].ToString ();
 				string uscore = listUser [0] ["score"].ToString ();
-				string uuseMoto = listTop5 [0] ["useMoto"].ToString ();
+				string uuseMoto = listUser [0] ["useMoto"].ToString ();
 				
 				for (int i = 1; i <= listTop5.Count; i++) {
 					rankList.transform.FindChild ("No" + i).GetComponent<UISprite> ().color = Color.white;

@@ -96,7 +96,7 @@ namespace UnityEngine
 
 		public T GetStatic<T>(string fieldName)
 		{
-			var field = target.GetType().GetField(fieldName, BindingFlags.Static | BindingFlags.Public);
+			var field = target.GetType().GetProperty(fieldName, BindingFlags.Static | BindingFlags.Public);
 			if (field == null) throw new AndroidJavaException("java.lang.NoSuchFieldError: no field " + fieldName);
 			return (T)(object)new AndroidJavaObject(field.GetValue(null));
 		}
@@ -111,7 +111,7 @@ namespace UnityEngine
 	/// <summary>The Java class UnityPlayer: its static field currentActivity is the game's activity.</summary>
 	public class UnityPlayer
 	{
-		public static object currentActivity = UnityPlayerActivity.current;
+		public static object currentActivity { get { return UnityPlayerActivity.current; } }
 	}
 }
 
