@@ -49,6 +49,9 @@ public static class Scenes
 
 	static void Home()
 	{
+		foreach (var hidden in new[] { "newPack", "rateView", "dialog", "updateName", "ranking_scene", "updateNameDialog", "pay_dialog", "dialog_scene" })
+			Host.Named(hidden).SetActive(false);
+		Host.Named("updateNameDialog").transform.FindChild("Name_Input");
 		Host.Named("windowsCenter").AddComponent<HomepageUI>();
 		var splash = Host.Named("Splash");
 		splash.AddComponent<SplashUI>().texture = splash;

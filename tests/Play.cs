@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -10,11 +13,13 @@ using Xunit;
 /// </summary>
 public static class Play
 {
+	static Dictionary<FieldInfo, object> settings = typeof(Config).GetFields(BindingFlags.Public | BindingFlags.Static).ToDictionary(f => f, f => f.GetValue(null));
+
 	/// <summary>A fresh install: no saved data, every static setting back to its start value.</summary>
 	public static void Fresh()
 	{
 		Host.Reset();
-		typeof(Config).TypeInitializer.Invoke(null, null);
+		foreach (var setting in settings) setting.Key.SetValue(null, setting.Value is Array ? ((Array)setting.Value).Clone() : setting.Value);
 		ComponentFactory.instance = null;
 		RoadManager.roadIndex = 0;
 		BossManager.motorFlag = 0;
