@@ -55,6 +55,7 @@ public class UnityPlayerActivity
 
 	void Pay(int index, string id)
 	{
+		Console.WriteLine("[Android] store: " + id + (storePays ? " paid" : " not paid"));
 		if (!storePays) Host.Broadcast("dialog_PayFailed", "Payment failed");
 		else Host.Broadcast(index < 5 ? "CoinsResult" : "JewelsResult", id);
 	}
