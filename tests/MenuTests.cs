@@ -41,7 +41,6 @@ public class HomePageTests
 		Assert.Empty(Host.errors);
 	}
 
-	// FAILS: src/HomepageUI.cs line 98 tests isRateDisplay on the launch count before this launch, so the prompt comes on launches 6, 16, 31 instead of 5, 15, 30
 	[Fact]
 	public void RatePromptOnFifthLaunchUntilRated()
 	{
