@@ -123,7 +123,7 @@ public class SoundTests
 	public void SettingButtonTogglesSoundAndMusicStartsAfterThreeSecondsOnlyWhenOn()
 	{
 		Play.Start("Home", 2.9f);
-		var music = UnityEngine.Object.FindObjectOfType<AudioManger>();
+		var music = (AudioManger)UnityEngine.Object.FindObjectOfType(typeof(AudioManger));
 		Assert.False(music.bgmSource.isPlaying);
 		Host.Run(0.2f);
 		Assert.True(music.bgmSource.isPlaying);
@@ -137,7 +137,7 @@ public class SoundTests
 
 		Host.LoadLevel("Home");
 		Host.Run(4f);
-		music = UnityEngine.Object.FindObjectOfType<AudioManger>();
+		music = (AudioManger)UnityEngine.Object.FindObjectOfType(typeof(AudioManger));
 		Assert.False(music.bgmSource.isPlaying);
 		Assert.Equal("Sound  Off", Play.Text("setting/Setting_Button/Label"));
 		Play.Do("click Setting_Button");

@@ -16,7 +16,6 @@ namespace UnityEngine
 	public class Collision
 	{
 		public GameObject gameObject;
-		public Collider collider { get { return gameObject.GetComponent<Collider>(); } }
 	}
 
 	/// <summary>Moves its object by velocity every frame.</summary>
@@ -30,14 +29,12 @@ namespace UnityEngine
 		public bool emit;
 	}
 
-	public class Renderer : Component
+	public class MeshRenderer : Component
 	{
 		public bool enabled = true;
 		Material[] list;
 		public Material[] materials { get { return list ?? (list = new[] { new Material(), new Material() }); } set { list = value; } }
 	}
-
-	public class MeshRenderer : Renderer { }
 
 	public class Shader : Object { }
 

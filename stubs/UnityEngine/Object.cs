@@ -61,7 +61,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public static T FindObjectOfType<T>() where T : Object { return FindObjectOfType(typeof(T)) as T; }
 	}
 
 	public class GameObject : Object
@@ -71,7 +70,6 @@ namespace UnityEngine
 		bool active = true;
 
 		public string tag = "Untagged";
-		public int layer;
 		public Transform transform { get; private set; }
 		public GameObject gameObject { get { return this; } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
@@ -169,7 +167,6 @@ namespace UnityEngine
 		{
 			var copy = new GameObject(name, true);
 			copy.tag = source.tag;
-			copy.layer = source.layer;
 			copy.active = source.active;
 			copy.transform.parent = parent;
 			copy.transform.localPosition = source.transform.localPosition;
@@ -201,7 +198,6 @@ namespace UnityEngine
 		public ParticleEmitter particleEmitter { get { return GetComponent<ParticleEmitter>(); } }
 
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public T GetComponentInChildren<T>() where T : class { return gameObject.GetComponentInChildren<T>(); }
 		public void SendMessage(string methodName) { gameObject.SendMessage(methodName, null); }
 		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
@@ -265,8 +261,6 @@ namespace UnityEngine
 			go.transform.parent = this;
 			return go.transform;
 		}
-
-		public Transform Find(string name) { return FindChild(name); }
 
 		public Transform GetChild(int index)
 		{
