@@ -17,7 +17,6 @@ public abstract class UITweener : MonoBehaviour
 		tween.startTime = Time.time;
 		tween.enabled = true;
 		tween.Capture();
-		if (duration <= 0) tween.Update();
 		return tween;
 	}
 
