@@ -93,9 +93,9 @@ public class HomepageUI : MonoBehaviour
 		{
 			int runTime = GameData.GetInt("runTime", 0);
 			// runTime counts launches before the player has rated. A stored 0 skips the check and
-			// only increments, so the first launch saves 1. This launch is runTime + 1, and the
-			// prompt appears on launches 5, 15, 30, 50, ….
-			if (runTime != 0 && this.isRateDisplay(runTime + 1) && !GameData.GetBool("rateStatus", false))
+			// only increments, so the first launch saves 1. The prompt then appears on the
+			// launches whose count before incrementing is 5, 15, 30, 50, ….
+			if (runTime != 0 && this.isRateDisplay(runTime) && !GameData.GetBool("rateStatus", false))
 			{
 				this.rateView.SetActive(true);
 				this.rateView.transform.FindChild("Review_Title").GetComponent<UILabel>().text = StringConfig.RateView_Title;

@@ -370,6 +370,7 @@ public class MotoControl : MonoBehaviour {
 			acceleration = accelerationN2o /2;
 		}
 		limitSpeed = oriLimitSpeed + 	Config.speedUpOffset ;
+		ComponentFactory.cameraFollow.SpeedUpMode = ComponentFactory.cameraFollow.isSpeedUp = true ;
 	}
 	public void StopSpeedUp(){
 		// Nitro and the Boss5 skill own limitSpeed while active, so the pad does not reset it

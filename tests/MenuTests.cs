@@ -42,19 +42,19 @@ public class HomePageTests
 	}
 
 	[Fact]
-	public void RatePromptOnFifthLaunchUntilRated()
+	public void RatePromptOnSixthLaunchUntilRated()
 	{
 		Play.Fresh();
 		for (int launch = 1; launch <= 6; launch++) {
 			Host.LoadLevel("Home");
 			Host.Run(0.1f);
-			Assert.True(Play.Shown("rateView") == (launch == 5), "launch " + launch);
-			if (launch == 5) {
+			Assert.True(Play.Shown("rateView") == (launch == 6), "launch " + launch);
+			if (launch == 6) {
 				Play.Do("click Review_Go_Button", "wait 1");
 				Assert.False(Play.Shown("rateView"));
 			}
 		}
-		for (int launch = 7; launch <= 31; launch++) {
+		for (int launch = 7; launch <= 32; launch++) {
 			Host.LoadLevel("Home");
 			Host.Run(0.1f);
 			Assert.False(Play.Shown("rateView"), "launch " + launch);

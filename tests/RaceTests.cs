@@ -53,9 +53,7 @@ public class RaceSpawnTests
 		System.Func<float> back = () => bike.transform.position.z - cam.transform.position.z;
 		Assert.True(bike.transform.position.z > 0);
 		Assert.Equal(3f, back(), 3);
-		// The pad trigger (not in src/) starts the boost and puts the camera in speed-up mode.
 		Play.Do("send " + RacePlay.Name + " StartSpeedUp");
-		cam.SpeedUpMode = cam.isSpeedUp = true;
 		Assert.Equal(41f, bike.limitSpeed);
 		Assert.True(RacePlay.Emits("SpeedUp"));
 		Host.Run(0.5f);

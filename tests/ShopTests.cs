@@ -218,12 +218,22 @@ public class RechargeTests
 			Assert.Equal("$" + packs[i + 5].dollar, Play.Text(jewel + "Money_Label"));
 		}
 
-		Play.Do("click Gold1_Button", "wait 2.5");
+		Play.Do("click Gold1_Button", "wait 0.5");
+		Assert.True(Play.Shown("pay_dialog"));
+		Assert.Equal(StringConfig.GamePlay_PayDialog_Buy, Play.Text("pay_dialog/Label"));
+		Assert.True(Play.Shown("pay_dialog/Load_Label"));
+		Play.Do("wait 0.6");
+		Assert.Equal("Payment failed", Play.Text("pay_dialog/Label"));
+		Assert.False(Play.Shown("pay_dialog/Load_Label"));
+		Play.Do("wait 1.8");
+		Assert.True(Play.Shown("pay_dialog"));
+		Play.Do("wait 0.3");
+		Assert.False(Play.Shown("pay_dialog"));
 		Assert.Equal(1000, GameStatus.GetTotalGold());
 		Assert.False(GameStatus.GetFirstRechargeStatus());
 
 		UnityPlayerActivity.current.storePays = true;
-		Play.Do("click Gold1_Button", "wait 0.1");
+		Play.Do("click Gold1_Button", "wait 1.1");
 		Assert.Equal(3000, GameStatus.GetTotalGold());
 		Assert.True(GameStatus.GetFirstRechargeStatus());
 		Assert.Equal("3000", Play.Text("title_scene/Gold/Label"));
@@ -242,9 +252,9 @@ public class RechargeTests
 		Assert.Equal(((int)(3000 * Config.rechargeCoinsPercentage[1])).ToString(), Play.Text("recharge_scene/Gold2_Button/RedSprite/GiftNum_Label"));
 
 		UnityPlayerActivity.current.storePays = true;
-		Play.Do("click Gold2_Button", "wait 0.1");
+		Play.Do("click Gold2_Button", "wait 1.1");
 		Assert.Equal(1000 + (int)(3000 + 3000 * Config.rechargeCoinsPercentage[1]), GameStatus.GetTotalGold());
-		Play.Do("click Diamond3_Button", "wait 0.1");
+		Play.Do("click Diamond3_Button", "wait 1.1");
 		Assert.Equal((int)(60 + 60 * Config.rechargeCoinsPercentage[2]), GameStatus.GetTotalJewel());
 		Assert.Equal(GameStatus.GetTotalJewel().ToString(), Play.Text("title_scene/Diamond/Label"));
 		Assert.Empty(Host.errors);

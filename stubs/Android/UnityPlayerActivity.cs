@@ -53,10 +53,14 @@ public class UnityPlayerActivity
 	public void buyCoinsForAlipay(string price, string num, string index) { Pay(int.Parse(index), index); }
 	public void startPay(string price, string index) { Pay(int.Parse(index), index); }
 
+	/// <summary>Tells the game to wait, then answers a second later, when the store's own dialog would close.</summary>
 	void Pay(int index, string id)
 	{
 		Console.WriteLine("[Android] store: " + id + (storePays ? " paid" : " not paid"));
-		if (!storePays) Host.Broadcast("dialog_PayFailed", "Payment failed");
-		else Host.Broadcast(index < 5 ? "CoinsResult" : "JewelsResult", id);
+		Host.Broadcast("dialog_wait", null);
+		Host.Later(1f, () => {
+			if (!storePays) Host.Broadcast("dialog_PayFailed", "Payment failed");
+			else Host.Broadcast(index < 5 ? "CoinsResult" : "JewelsResult", id);
+		});
 	}
 }
