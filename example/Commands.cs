@@ -27,18 +27,51 @@ public static class Commands
 		case "click": Click(words[1]); break;
 		case "type": Type(words[1], string.Join(" ", words, 2, words.Length - 2)); break;
 		case "axis": Input.SetAxis("Horizontal", float.Parse(words[1], CultureInfo.InvariantCulture)); break;
-		case "send": Host.Lookup(words[1]).SendMessage(words[2], words.Length > 3 ? words[3] : null); break;
+		case "send": Send(words[1], words[2], words.Length > 3 ? words[3] : null); break;
 		case "touch": Touch(words[1], words[2], words.Length > 3 && words[3] == "exit"); break;
 		case "board": UnityPlayerActivity.current.AddRow(words[1], int.Parse(words[2]), int.Parse(words[3]), int.Parse(words[4])); break;
-		case "show": Console.Write(Show(Host.Lookup(words[1]), "")); break;
+		case "pref": Pref(words[1], int.Parse(words[2])); break;
+		case "network": Application.internetReachability = words[1] == "on" ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable; break;
+		case "show": Console.Write(Show(Host.Lookup(Rest(words)), "")); break;
+		case "where": Where(Rest(words)); break;
 		default: Console.WriteLine("unknown command: " + words[0]); break;
 		}
+	}
+
+	static string Rest(string[] words) { return string.Join(" ", words, 1, words.Length - 1); }
+
+	/// <summary>Saved values that only races earn: what a device that has played races before holds.</summary>
+	static HashSet<string> earned = new HashSet<string>(Enum.GetNames(typeof(DailyMissionKey))) {
+		"totalReward", "totalMile", "destroyCar", "saveMeCount", "blackList0", "blackList1", "blackList2", "blackList3", "blackList4",
+	};
+
+	/// <summary>The store's answers, which only the store gives.</summary>
+	static string[] storeAnswers = { "CoinsResult", "JewelsResult" };
+
+	public static void Pref(string key, int value)
+	{
+		if (earned.Contains(key)) PlayerPrefs.SetInt(key, value);
+		else Console.WriteLine("pref: " + key + " is not a saved value that races earn");
+	}
+
+	public static void Send(string name, string method, string arg)
+	{
+		if (Array.IndexOf(storeAnswers, method) >= 0) Console.WriteLine("send: " + method + " is the store's answer; only the store gives it");
+		else Host.Lookup(name).SendMessage(method, arg);
+	}
+
+	public static void Where(string name)
+	{
+		var go = Host.Lookup(name);
+		if (go == null) Console.WriteLine(name + ": (none)");
+		else Console.WriteLine(name + " at " + go.transform.position);
 	}
 
 	/// <summary>NGUI's button message: UIActive(button) to the screen on show and its open panels.</summary>
 	public static void Click(string name)
 	{
 		var button = Host.Lookup(name) ?? Host.Prefab(() => new GameObject(name));
+		if (!button.activeInHierarchy) { Console.WriteLine(name + " is not on screen"); return; }
 		var targets = new List<Type>(panels);
 		Type screen;
 		if (screens.TryGetValue(Config.currentMode, out screen)) targets.Insert(0, screen);

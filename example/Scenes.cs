@@ -102,7 +102,10 @@ public static class Scenes
 		}
 		Host.Named("SoundEffect").AddComponent<SoundEffect>();
 		Host.Named("GamePlayModel").AddComponent<GamePlayModel>();
+		Host.Named("tipsObj").SetActive(false);
 		Host.Named("GameTipsManager").AddComponent<GameTipsManager>();
+		Host.Named("Baozha").AddComponent<Baozha>();
+		Host.Named("DestoryObj").AddComponent<DestoryObj>().removeTime = 2f;
 		var boss = Host.Named("BossAI");
 		boss.tag = ElementTag.BossAI.ToString();
 		boss.AddComponent<BossMotorAI>();

@@ -2,7 +2,6 @@
 // saved preferences, quality settings and the Resources folder.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 
 namespace UnityEngine
@@ -39,7 +38,12 @@ namespace UnityEngine
 
 		public static SystemLanguage systemLanguage
 		{
-			get { return CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "zh" ? SystemLanguage.Chinese : SystemLanguage.English; }
+			get
+			{
+				// The system's language as the locale variables name it; culture stays invariant, so numbers parse alike everywhere.
+				string locale = Array.Find(new[] { "LC_ALL", "LC_MESSAGES", "LANG" }, v => !string.IsNullOrEmpty(Environment.GetEnvironmentVariable(v)));
+				return locale != null && Environment.GetEnvironmentVariable(locale).StartsWith("zh") ? SystemLanguage.Chinese : SystemLanguage.English;
+			}
 		}
 
 		/// <summary>Loads the level at the end of this frame.</summary>
