@@ -57,9 +57,12 @@ public static class Scenes
 		splash.AddComponent<SplashUI>().texture = splash;
 		Host.Named("setting").AddComponent<SettingsUI>();
 		var configure = Host.Named("configure_scene");
-		configure.AddComponent<ConfigureUI>().cunfigure_scene = configure;
+		var configureUI = configure.AddComponent<ConfigureUI>();
+		configureUI.cunfigure_scene = configure;
+		configureUI.back = configure.transform.FindChild("Back_Button").gameObject;
 		var garage = Host.Named("chooseCar_scene");
 		garage.AddComponent<ChooseMotoUI>().chooseCar = garage;
+		garage.transform.FindChild("Back_Button");
 		Host.Named("achievement_scene").AddComponent<AchievementUI>();
 		Host.Named("ranking_scene").AddComponent<RankingUI>();
 		var shop = Host.Named("recharge_scene");
