@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Xml;
+using System.Globalization;
 using System;
 
 /// <summary>
@@ -87,40 +88,39 @@ public class DataManger {
 		else
 			motoModel.SetMotoCNName("default");
 
-		// Numbers are parsed with the current culture, so a decimal comma locale can misread
-		// values like 25.25.
+		// Numbers are parsed with the invariant culture, as the files write them.
 		if(moto.HasAttribute("minSpeed"))
-			motoModel.SetMinSpeed(float.Parse(moto.GetAttribute("minSpeed")));
+			motoModel.SetMinSpeed(float.Parse(moto.GetAttribute("minSpeed"), CultureInfo.InvariantCulture));
 		else
 			motoModel.SetMinSpeed(3.0f);
 
 		if(moto.HasAttribute("limitSpeed"))
-			motoModel.SetLimitSpeed(float.Parse(moto.GetAttribute("limitSpeed")));
+			motoModel.SetLimitSpeed(float.Parse(moto.GetAttribute("limitSpeed"), CultureInfo.InvariantCulture));
 		else
 			motoModel.SetLimitSpeed(25.25f);
 
 		if(moto.HasAttribute("n2oSpeed"))
-			motoModel.SetN2oSpeed(float.Parse(moto.GetAttribute("n2oSpeed")));
+			motoModel.SetN2oSpeed(float.Parse(moto.GetAttribute("n2oSpeed"), CultureInfo.InvariantCulture));
 		else
 			motoModel.SetN2oSpeed(39.0f);
 
 		if(moto.HasAttribute("tank"))
-			motoModel.SetMotoTank(float.Parse(moto.GetAttribute("tank")));
+			motoModel.SetMotoTank(float.Parse(moto.GetAttribute("tank"), CultureInfo.InvariantCulture));
 		else
 			motoModel.SetMotoTank(60.0f);
 
 		if(moto.HasAttribute("life"))
-			motoModel.SetMotoLife(float.Parse(moto.GetAttribute("life")));
+			motoModel.SetMotoLife(float.Parse(moto.GetAttribute("life"), CultureInfo.InvariantCulture));
 		else
 			motoModel.SetMotoLife(50.0f);
 
 		if(moto.HasAttribute("acceleration"))
-			motoModel.SetAcceleration (float.Parse(moto.GetAttribute("acceleration")));
+			motoModel.SetAcceleration (float.Parse(moto.GetAttribute("acceleration"), CultureInfo.InvariantCulture));
 		else
 			motoModel.SetAcceleration (1.483333f); 
 
 		if(moto.HasAttribute("deceleration"))
-			motoModel.SetDeceleration (float.Parse(moto.GetAttribute("deceleration")));
+			motoModel.SetDeceleration (float.Parse(moto.GetAttribute("deceleration"), CultureInfo.InvariantCulture));
 		else
 			motoModel.SetDeceleration (7.416667f);
 
@@ -234,12 +234,12 @@ public class DataManger {
 			obstacleModel.maxTime = 60;
 		
 		if(scene.HasAttribute("obstacleInitforLeft"))
-			obstacleModel.leftPostion = float.Parse(scene.GetAttribute("obstacleInitforLeft"));
+			obstacleModel.leftPostion = float.Parse(scene.GetAttribute("obstacleInitforLeft"), CultureInfo.InvariantCulture);
 		else
 			obstacleModel.leftPostion = 0f;
 		
 		if(scene.HasAttribute("obstacleInitforRight"))
-			obstacleModel.rightPostion = float.Parse(scene.GetAttribute("obstacleInitforRight"));
+			obstacleModel.rightPostion = float.Parse(scene.GetAttribute("obstacleInitforRight"), CultureInfo.InvariantCulture);
 		else
 			obstacleModel.rightPostion = 0f;
 		
@@ -462,11 +462,11 @@ public class DataManger {
 		// missing text attribute gives an empty string.
 		achievementModel.achievement_desc = achievement.GetAttribute("desc");
 		achievementModel.achievement_cnDesc = achievement.GetAttribute("cn_desc");
-		achievementModel.achievement_value = float.Parse(achievement.GetAttribute("value"));
+		achievementModel.achievement_value = float.Parse(achievement.GetAttribute("value"), CultureInfo.InvariantCulture);
 		achievementModel.gift_coins = int.Parse(achievement.GetAttribute("gift_coins"));
 		achievementModel.gift_jewel = int.Parse(achievement.GetAttribute("gift_jewel"));
-		achievementModel.gift_coins_buff = float.Parse(achievement.GetAttribute("gift_coins_buff"));
-		achievementModel.gift_reward_buff = float.Parse(achievement.GetAttribute("gift_reward_buff"));
+		achievementModel.gift_coins_buff = float.Parse(achievement.GetAttribute("gift_coins_buff"), CultureInfo.InvariantCulture);
+		achievementModel.gift_reward_buff = float.Parse(achievement.GetAttribute("gift_reward_buff"), CultureInfo.InvariantCulture);
 
 		return achievementModel;
 	}
@@ -598,7 +598,7 @@ public class DataManger {
 		rechargeModel.jewel = int.Parse(recharge.GetAttribute("jewel"));
 		rechargeModel.gift_coins = int.Parse(recharge.GetAttribute("gift_coins"));
 		rechargeModel.gift_jewel = int.Parse(recharge.GetAttribute("gift_jewel"));
-		rechargeModel.dollar = float.Parse(recharge.GetAttribute("dollar"));
+		rechargeModel.dollar = float.Parse(recharge.GetAttribute("dollar"), CultureInfo.InvariantCulture);
 		rechargeModel.rmb = int.Parse(recharge.GetAttribute("rmb"));
 		rechargeModel.id = recharge.GetAttribute("id");
 		

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -32,6 +33,25 @@ public class DataTests
 		Assert.Equal(30, obstacle.maxTime);
 		Assert.Equal(-4f, obstacle.leftPostion);
 		Assert.Equal(4f, obstacle.rightPostion);
+	}
+
+	[Fact]
+	public void DecimalsReadTheSameOnADecimalCommaDevice()
+	{
+		Play.Fresh();
+		var culture = CultureInfo.CurrentCulture;
+		var comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+		comma.NumberFormat.NumberDecimalSeparator = ",";
+		comma.NumberFormat.NumberGroupSeparator = ".";
+		CultureInfo.CurrentCulture = comma;
+		try {
+			Assert.Equal(25.25f, Data.LoadMotoData("1").GetLimitSpeed());
+			Assert.Equal(-3.5f, Data.GetStaticObstacleData("0").leftPostion);
+			Assert.Equal(1.2f, Data.GetAchievementData(AchievementType.AchievementBlackListTopOne).gift_reward_buff);
+			Assert.Equal(0.99f, Data.GetRechargeData(0).dollar);
+		} finally {
+			CultureInfo.CurrentCulture = culture;
+		}
 	}
 
 	[Fact]
