@@ -57,7 +57,7 @@ public class AchievementUI : MonoBehaviour {
     /// </summary>
     private void init(GameObject achievement_sprite, AchievementModel achievementModel, AchievementType achievementType, float total, string receive_Button) {
         // This is a 4:3 screen check. At 1024x768, 1024*3 == 768*4 == 3072. Only the row's x scale
-        // is changed, by a factor of 0.83.
+        // is changed, to 0.83, so entering the screen again does not shrink the row further.
         if (Screen.width * 3 == Screen.height * 4) {
             // init runs six times per rebuild, so this flag keeps the 25-unit shift of the whole
             // scene to a single time.
@@ -66,13 +66,13 @@ public class AchievementUI : MonoBehaviour {
                 achievement_scene.transform.localPosition.y, achievement_scene.transform.localPosition.z);
                 first = false;
             }
-            achievement_sprite.transform.localScale = new Vector3(achievement_sprite.transform.localScale.x * 0.83f,
+            achievement_sprite.transform.localScale = new Vector3(0.83f,
             achievement_sprite.transform.localScale.y, achievement_sprite.transform.localScale.z);
         }
         // This is a 3:2 screen check. At 960x640, 960*2 == 640*3 == 1920. The x scale is
-        // multiplied by 0.9 here.
+        // set to 0.9 here.
         if (Screen.width * 2 == Screen.height * 3) {
-            achievement_sprite.transform.localScale = new Vector3(achievement_sprite.transform.localScale.x*0.9f,
+            achievement_sprite.transform.localScale = new Vector3(0.9f,
             achievement_sprite.transform.localScale.y, achievement_sprite.transform.localScale.z);
         }
         // Only the exact code "cn" selects the Chinese description. Every other language falls

@@ -199,6 +199,22 @@ public class AchievementTests
 		Assert.Equal("Received", Play.Text("achievement_sprite1/Receive_Label"));
 		Assert.Empty(Host.errors);
 	}
+
+	[Fact]
+	public void RowsOnA4To3ScreenShrinkOnceHoweverOftenEntered()
+	{
+		Screen.width = 1024;
+		Screen.height = 768;
+		try {
+			Play.Start("Home", 4f);
+			Play.Do("click NewPack_Button", "click Achievement_Button", "wait 1", "click Achievement_Back_Button", "wait 1", "click Achievement_Button", "wait 1");
+		} finally {
+			Screen.width = 1280;
+			Screen.height = 720;
+		}
+		Assert.Equal(0.83f, Play.Find("achievement_sprite1").transform.localScale.x);
+		Assert.Empty(Host.errors);
+	}
 }
 
 public class MessageDateTests
