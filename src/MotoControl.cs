@@ -362,14 +362,17 @@ public class MotoControl : MonoBehaviour {
 		transform.FindChild("SpeedUp").transform.GetChild(0).GetComponent<ParticleEmitter>().emit = true ;
 		// Boost strength depends on speed at pickup: at the limit full nitro acceleration, below
 		// 80% a quarter, otherwise half. Speeds above the limit keep the current acceleration.
-		if(currentSpeed == limitSpeed){
-			acceleration = accelerationN2o ;
-		}else if(currentSpeed < limitSpeed*0.8f ){
-			acceleration = accelerationN2o /4;
-		}else if(currentSpeed < limitSpeed){
-			acceleration = accelerationN2o /2;
+		// Nitro and the Boss5 skill own limitSpeed and acceleration while active, as in StopSpeedUp.
+		if(!isUsedBoss5Skill && !isN2O){
+			if(currentSpeed == limitSpeed){
+				acceleration = accelerationN2o ;
+			}else if(currentSpeed < limitSpeed*0.8f ){
+				acceleration = accelerationN2o /4;
+			}else if(currentSpeed < limitSpeed){
+				acceleration = accelerationN2o /2;
+			}
+			limitSpeed = oriLimitSpeed + 	Config.speedUpOffset ;
 		}
-		limitSpeed = oriLimitSpeed + 	Config.speedUpOffset ;
 		ComponentFactory.cameraFollow.SpeedUpMode = ComponentFactory.cameraFollow.isSpeedUp = true ;
 	}
 	public void StopSpeedUp(){
@@ -426,6 +429,9 @@ public class MotoControl : MonoBehaviour {
 		t.GetChild(0).GetComponent<MeshRenderer>().enabled = false  ;
 		t.GetChild(1).GetComponent<MeshRenderer>().enabled = false ;
 
+		if(GameStatus.GetCurrentMoto() == 7){
+			gameObject.transform.FindChild("M_06BXyanguan").gameObject.SetActive(false);
+		}
 	}
 	//隐身保镖处理
 	public void StartHidden(){

@@ -65,6 +65,12 @@ public class RaceSpawnTests
 		Assert.Equal(3f, back(), 3);
 		Assert.False(cam.SpeedUpMode);
 		Assert.False(RacePlay.Emits("SpeedUp"));
+
+		Play.Do("send " + RacePlay.Name + " StartN2O", "wait 1", "send " + RacePlay.Name + " StartSpeedUp");
+		Assert.Equal(42f, bike.limitSpeed);
+		float speed = bike.currentSpeed;
+		Host.Run(0.1f);
+		Assert.True(bike.currentSpeed > speed);
 		Assert.Empty(Host.errors);
 	}
 }
