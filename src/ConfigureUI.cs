@@ -135,8 +135,10 @@ public class ConfigureUI : MonoBehaviour
 					motoName_Label.transform.GetComponent<UILabel> ().text = Config.motorModel.GetMotoName ();
 				}
 
-				// Restarts the description typing for the newly shown track.
+				// Restarts the description typing for the newly shown track, whose text the typewriter
+				// takes from the label that initMap fills.
 				mOffset = 0;
+				mText = string.Empty;
 
 				// Browsing starts from the saved current track.
 				sceneNum = GameStatus.GetCurrentScene ();		

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Text.Json;
 
 public class RankingUI : MonoBehaviour
 {
@@ -136,7 +137,7 @@ public class RankingUI : MonoBehaviour
 					
 					if (urank.Equals (rank)) {
 						inTop5 = true;
-						rankList.transform.FindChild ("No" + i).GetComponent<UISprite> ().color = new Color (255f, 0, 227f);
+						rankList.transform.FindChild ("No" + i).GetComponent<UISprite> ().color = new Color32 ((byte)255, (byte)0, (byte)227, (byte)255);
 					} 
 				}
 				
@@ -154,8 +155,7 @@ public class RankingUI : MonoBehaviour
 					rankList.transform.FindChild ("NoMe").FindChild ("Name").GetComponent<UILabel> ().text = uplayerName;
 					rankList.transform.FindChild ("NoMe").FindChild ("Number").GetComponent<UILabel> ().text = urank;
 					rankList.transform.FindChild ("NoMe").FindChild ("Score").GetComponent<UILabel> ().text = uscore;
-					rankList.transform.FindChild ("NoMe").FindChild ("Moto").GetComponent<UILabel> ().text = uuseMoto;
-					rankList.transform.FindChild ("NoMe").GetComponent<UISprite> ().color = new Color (255f, 0, 227f);
+					rankList.transform.FindChild ("NoMe").GetComponent<UISprite> ().color = new Color32 ((byte)255, (byte)0, (byte)227, (byte)255);
 					
 					switch (uuseMoto) {
 					case "8":
@@ -337,30 +337,17 @@ public class RankingUI : MonoBehaviour
 	{
 		List<Hashtable> htrecord = new List<Hashtable> ();
 		
-		record = record.Replace ("\"", string.Empty);
-		record = record.Replace ("[", string.Empty);
-		record = record.Replace ("]", string.Empty);
-		
-		string[] hts = record.Split (new char[] { '{',
-				'}' }
-		);
-		
-		foreach (string ht in hts) {
-			if (ht != null && !ht.Equals (string.Empty) && !ht.Equals (","))
-			{
+		using (JsonDocument json = JsonDocument.Parse (record)) {
+			foreach (JsonElement ht in json.RootElement.EnumerateArray ()) {
 				Hashtable table = Hashtable.Synchronized (new Hashtable ());
 				
-				string[] mm = ht.Split (new char[] { ',' });
-				
-				foreach (string m in mm)
+				foreach (JsonProperty m in ht.EnumerateObject ())
 				{
-					string[] xy = m.Split (new char[] { ':' });
-					table.Add (xy [0], xy [1]);
+					table [m.Name] = m.Value.ToString ();
 				}
 
 				htrecord.Add (table);
 			}
-				
 		}
 		
 		return htrecord;

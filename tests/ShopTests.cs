@@ -48,7 +48,10 @@ public class ConfigureTests
 		Assert.Equal(StringConfig.Dialog_Scene_Locked, Play.Text("dialog/Label"));
 		Assert.Equal("Home", Host.loadedLevel);
 
-		Play.Do("click Map_Left_Button", "click Configure_Go_Button");
+		Play.Do("wait 1", "click Back_Button", "wait 1", "click Start_Button", "wait 4");
+		Assert.Equal(DataManger.GetInstance().GetSceneData("1").scene_desc, Play.Text("map/MapDesc_Label"));
+
+		Play.Do("click Map_Right_Button", "click Map_Left_Button", "click Configure_Go_Button");
 		Host.Step();
 		Assert.Equal("Loading", Host.loadedLevel);
 		Host.Step();
@@ -295,18 +298,19 @@ public class RankingTests
 		Assert.Equal("Player", Row("NoMe", "Name"));
 		Assert.Equal("7", Row("NoMe", "Number"));
 		Assert.Equal("moto_small7", Play.Find("rankList/NoMe/Moto").GetComponent<UISprite>().spriteName);
+		Assert.DoesNotContain(Play.Find("rankList/NoMe/Moto").GetComponents(), c => c is UILabel);
 
 		Play.Do("click Ranking_Right", "wait 0.1");
 		Assert.Equal("Player", Row("No1", "Name"));
 		Assert.Equal("999", Row("No1", "Score"));
 		Assert.Equal("F", Row("No2", "Name"));
-		Assert.Equal(new Color(255f, 0, 227f), Play.Find("rankList/No1").GetComponent<UISprite>().color);
+		Assert.Equal(new Color32(255, 0, 227, 255), Play.Find("rankList/No1").GetComponent<UISprite>().color);
 		Assert.Equal(Color.white, Play.Find("rankList/No2").GetComponent<UISprite>().color);
 		Assert.False(Play.Shown("rankList/NoMe"));
 
-		Play.Do("click Update_Button", "wait 0.6", "type Name_Input Ace", "click Submit_Button", "wait 1", "click Ranking_Left", "wait 0.1");
+		Play.Do("click Update_Button", "wait 0.6", "type Name_Input Ace,1:2", "click Submit_Button", "wait 1", "click Ranking_Left", "wait 0.1");
 		Assert.Equal("A", Row("No1", "Name"));
-		Assert.Equal("Ace", Row("NoMe", "Name"));
+		Assert.Equal("Ace,1:2", Row("NoMe", "Name"));
 		Assert.False(Config.payDialogShow);
 		Assert.Empty(Host.errors);
 	}

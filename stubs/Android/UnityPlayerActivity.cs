@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.Json;
 using UnityEngine;
 
 public class UnityPlayerActivity
@@ -44,7 +45,7 @@ public class UnityPlayerActivity
 	string Json(IEnumerable<Row> rows, string mode)
 	{
 		var ranked = Ranked(mode);
-		return "[" + string.Join(",", rows.Select(r => "{\"playerName\":\"" + r.name + "\",\"rank\":\"" + (ranked.IndexOf(r) + 1)
+		return "[" + string.Join(",", rows.Select(r => "{\"playerName\":" + JsonSerializer.Serialize(r.name) + ",\"rank\":\"" + (ranked.IndexOf(r) + 1)
 			+ "\",\"score\":\"" + (mode == "1" ? r.bounty : r.distance) + "\",\"useMoto\":\"" + r.bike + "\"}")) + "]";
 	}
 
