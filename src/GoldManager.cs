@@ -113,7 +113,7 @@ public class GoldManager : MonoBehaviour
 				// Created once. Later calls only toggle its first child's renderer, and
 				// StopXitieshi hides it without destroying it.
 				if (xitieshiObj == null) {
-						xitieshiObj = Instantiate (Resources.Load ("Item/xitieshi".ToString ())) as GameObject;
+						xitieshiObj = Instantiate (Resources.Load ("Item/xitieshi")) as GameObject;
 				} else {
 						xitieshiObj.transform.GetChild (0).GetComponent<MeshRenderer> ().enabled = true;
 			   }

@@ -137,7 +137,7 @@ public class RankingUI : MonoBehaviour
 					
 					if (urank.Equals (rank)) {
 						inTop5 = true;
-						rankList.transform.FindChild ("No" + i).GetComponent<UISprite> ().color = new Color32 ((byte)255, (byte)0, (byte)227, (byte)255);
+						rankList.transform.FindChild ("No" + i).GetComponent<UISprite> ().color = new Color32 (255, 0, 227, 255);
 					} 
 				}
 				
@@ -155,7 +155,7 @@ public class RankingUI : MonoBehaviour
 					rankList.transform.FindChild ("NoMe").FindChild ("Name").GetComponent<UILabel> ().text = uplayerName;
 					rankList.transform.FindChild ("NoMe").FindChild ("Number").GetComponent<UILabel> ().text = urank;
 					rankList.transform.FindChild ("NoMe").FindChild ("Score").GetComponent<UILabel> ().text = uscore;
-					rankList.transform.FindChild ("NoMe").GetComponent<UISprite> ().color = new Color32 ((byte)255, (byte)0, (byte)227, (byte)255);
+					rankList.transform.FindChild ("NoMe").GetComponent<UISprite> ().color = new Color32 (255, 0, 227, 255);
 					
 					switch (uuseMoto) {
 					case "8":
@@ -277,7 +277,7 @@ public class RankingUI : MonoBehaviour
 				ranking_Right.transform.FindChild ("Sprite").GetComponent<UISprite> ().spriteName = "rank_crown_gray";
 				
 				ranking_Left.transform.FindChild ("Label").GetComponent<UILabel> ().color = Color.white;
-				ranking_Right.transform.FindChild ("Label").GetComponent<UILabel> ().color = new Color32 ((byte)110, (byte)123, (byte)133, (byte)255);
+				ranking_Right.transform.FindChild ("Label").GetComponent<UILabel> ().color = new Color32 (110, 123, 133, 255);
 				
 				mode = "0";
 				
@@ -308,7 +308,7 @@ public class RankingUI : MonoBehaviour
 				ranking_Left.transform.FindChild ("Sprite").GetComponent<UISprite> ().spriteName = "rank_crown_gray";
 				ranking_Right.transform.FindChild ("Sprite").GetComponent<UISprite> ().spriteName = "rank_crown_red";
 				
-				ranking_Left.transform.FindChild ("Label").GetComponent<UILabel> ().color = new Color32 ((byte)110, (byte)123, (byte)133, (byte)255);
+				ranking_Left.transform.FindChild ("Label").GetComponent<UILabel> ().color = new Color32 (110, 123, 133, 255);
 				ranking_Right.transform.FindChild ("Label").GetComponent<UILabel> ().color = Color.white;
 				
 				mode = "1";
