@@ -34,7 +34,7 @@ public class SplashUI : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		if (Config.language.Equals("cn")) {
-            (texture.transform.FindChild("Logo_Bg").GetComponent<UITexture>()).mainTexture = (Texture2D)Resources.Load("Textures/logo_cn_bg", typeof(Texture2D));
+            texture.transform.FindChild("Logo_Bg").GetComponent<UITexture>().mainTexture = (Texture2D)Resources.Load("Textures/logo_cn_bg", typeof(Texture2D));
             // The Chinese logo gets its own position and size; the English one keeps the values
             // set in the scene.
             texture.transform.FindChild("Logo_Bg").localPosition = new Vector3(-297, 270, 0);
@@ -42,7 +42,7 @@ public class SplashUI : MonoBehaviour {
             texture.transform.FindChild("Logo_Bg").GetComponent<UITexture>().width = 677;
         }
         else {
-            (texture.transform.FindChild("Logo_Bg").GetComponent<UITexture>()).mainTexture = (Texture2D)Resources.Load("Textures/logo_en_bg", typeof(Texture2D));
+            texture.transform.FindChild("Logo_Bg").GetComponent<UITexture>().mainTexture = (Texture2D)Resources.Load("Textures/logo_en_bg", typeof(Texture2D));
         }
     }
 
