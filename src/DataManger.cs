@@ -41,8 +41,6 @@ public class DataManger {
 	/// </summary>
 	/// <returns>返回摩托车数量</returns>
 	public int LoadMotoAmount() {
-		//the model of motor	实体对象
-		var motoModel = new MotorModel();
 		//document of motor		文档对象
 		XmlDocument xmlDoc = new XmlDocument();
 		// No resolver is set, so any external entities or DTD in the config text are not fetched.
@@ -251,8 +249,6 @@ public class DataManger {
 	/// </summary>
 	/// <returns></returns>
 	public int LoadSceneAmount() {
-		//the model of motor	实体对象
-		var sceneModel = new SceneModel();
 		//document of motor		文档对象
 		XmlDocument xmlDoc = new XmlDocument();
 		xmlDoc.XmlResolver = null;
@@ -561,8 +557,6 @@ public class DataManger {
 	/// </summary>
 	/// <returns>The mission count.</returns>
 	public int GetMissionCount () {
-		//the model of motor	实体对象
-		MotorModel motoModel = new MotorModel();
 		//document of motor		文档对象
 		XmlDocument xmlDoc = new XmlDocument();
 		xmlDoc.XmlResolver = null;
@@ -570,10 +564,10 @@ public class DataManger {
 		//read the file and map the file to the fields of motorModel
 		TextAsset textAsset = Resources.Load("GameConfig/MissionConfig") as TextAsset;
 		xmlDoc.LoadXml(textAsset.text);
-		XmlNode motos = xmlDoc.SelectSingleNode("Missions");
+		XmlNode missions = xmlDoc.SelectSingleNode("Missions");
 		
 		// Counts every child node, comments included.
-		return motos.ChildNodes.Count;
+		return missions.ChildNodes.Count;
 	}
 
 	/// <summary>

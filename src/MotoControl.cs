@@ -499,7 +499,7 @@ public class MotoControl : MonoBehaviour {
 	public void StartBoss2Skill(){
 		isUsedBoss2Skill = true ;
 		GameObject obj = Resources.Load("Item/Boss2/Moto_Lieyan") as GameObject ;
-		GameObject instanceObj = Instantiate(obj,new Vector3(transform.position.x,obj.transform.position.y,transform.position.z),Quaternion.Euler(new Vector3(30,-180,0))) as GameObject;
+		Instantiate(obj,new Vector3(transform.position.x,obj.transform.position.y,transform.position.z),Quaternion.Euler(new Vector3(30,-180,0)));
 		ComponentFactory.soundEffect.SkillLaunchFire() ;
 	}
 
