@@ -15,7 +15,7 @@ public class SplashUI : MonoBehaviour {
 	/// <summary>
 	/// Seconds the logo stays up before the splash hides itself.
 	/// </summary>
-	private int randomTime = 3;//logo显示时间
+	private int logoTime = 3;//logo显示时间
 
 	public GameObject texture;
 
@@ -51,7 +51,7 @@ public class SplashUI : MonoBehaviour {
 		//第一次进入游戏需要播放logo
 		if (Config.currentMode == SceneMode.HomePageMode && Config.gameFirstLoad) {
 			//logo显示时间未到
-			if ((Time.time - startTime) < randomTime) {
+			if ((Time.time - startTime) < logoTime) {
 				//文字更新时间已到
 				if ((Time.time - loadTime) > 0.25f) {
                     // The text advances every 0.25 s and cycles through the four strings, so it
