@@ -125,14 +125,7 @@ public class HomepageUI : MonoBehaviour
 		this.start.transform.FindChild("Start_Button").FindChild("Label").GetComponent<UILabel>().text = StringConfig.HomePage_Start;
 		this.quickStart.transform.FindChild("QuickStart_Button").FindChild("Label").GetComponent<UILabel>().text = StringConfig.HomePage_QuickStart;
 		this.setting.transform.FindChild("Setting_Button").FindChild("Label").GetComponent<UILabel>().text = StringConfig.HomePage_Setting;
-		this.date.transform.FindChild("Date_Button").FindChild("LabelDate").GetComponent<UILabel>().text = string.Concat(new object[]
-		{
-			DateTime.Now.Year,
-			"\n",
-			DateTime.Now.Month,
-			"/",
-			DateTime.Now.Day
-		});
+		this.date.transform.FindChild("Date_Button").FindChild("LabelDate").GetComponent<UILabel>().text = DateTime.Now.Year + "\n" + DateTime.Now.Month + "/" + DateTime.Now.Day;
 		this.blackList.transform.FindChild("Label").GetComponent<UILabel>().text = StringConfig.HomePage_BlackList;
 		this.ranking.transform.FindChild("Label").GetComponent<UILabel>().text = StringConfig.HomePage_Racking;
 		this.recharge.transform.FindChild("Label").GetComponent<UILabel>().text = StringConfig.HomePage_Recharge;
@@ -145,7 +138,7 @@ public class HomepageUI : MonoBehaviour
 		// the call fails at runtime.
 		AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject androidJavaObject = androidJavaClass.GetStatic<AndroidJavaObject>("currentActivity");
-		androidJavaObject.Call("hideAdmob", new object[0]);
+		androidJavaObject.Call("hideAdmob");
 		this.chooseCar_scene.SetActive(false);
 		this.blacklist_scene.SetActive(false);
 		this.recharge_scene.SetActive(false);
@@ -199,7 +192,6 @@ public class HomepageUI : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.1f);
 		TweenRotation.Begin(this.message.transform.FindChild("Message_Button").gameObject, 0.1f, Quaternion.Euler(0f, 0f, 15f));
-		yield break;
 	}
 
 	private void Update()
@@ -223,23 +215,9 @@ public class HomepageUI : MonoBehaviour
 		{
 			// Compares against the same year\nmonth/day string built in Awake, so the label rolls
 			// over if the app stays open past midnight.
-			if (!this.date.transform.FindChild("Date_Button").FindChild("LabelDate").GetComponent<UILabel>().text.Equals(string.Concat(new object[]
+			if (!this.date.transform.FindChild("Date_Button").FindChild("LabelDate").GetComponent<UILabel>().text.Equals(DateTime.Now.Year + "\n" + DateTime.Now.Month + "/" + DateTime.Now.Day))
 			{
-				DateTime.Now.Year,
-				"\n",
-				DateTime.Now.Month,
-				"/",
-				DateTime.Now.Day
-			})))
-			{
-				this.date.transform.FindChild("Date_Button").FindChild("LabelDate").GetComponent<UILabel>().text = string.Concat(new object[]
-				{
-					DateTime.Now.Year,
-					"\n",
-					DateTime.Now.Month,
-					"/",
-					DateTime.Now.Day
-				});
+				this.date.transform.FindChild("Date_Button").FindChild("LabelDate").GetComponent<UILabel>().text = DateTime.Now.Year + "\n" + DateTime.Now.Month + "/" + DateTime.Now.Day;
 			}
 			// enter makes this block run once each time the home page becomes active. It is set
 			// back to true when leaving through Start_Button, so counters and mission state are
@@ -420,7 +398,7 @@ public class HomepageUI : MonoBehaviour
 						// loads.
 						AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 						AndroidJavaObject androidJavaObject = androidJavaClass.GetStatic<AndroidJavaObject>("currentActivity");
-						androidJavaObject.Call("showAdmob", new object[0]);
+						androidJavaObject.Call("showAdmob");
 						// The scene load takes effect at the end of the frame, so the sceneName
 						// and roadIndex set below are in place when Loading runs.
 						Application.LoadLevel("Loading");
@@ -762,15 +740,15 @@ public class HomepageUI : MonoBehaviour
 	private void Challenge()
 	{
 		Config.gameMode = GameMode.ChallengeMode.ToString();
-		bool currentSceneStatus = GameStatus.GetCurrentSceneStatus(1);
-		bool currentSceneStatus2 = GameStatus.GetCurrentSceneStatus(2);
+		bool scene2Unlocked = GameStatus.GetCurrentSceneStatus(1);
+		bool scene3Unlocked = GameStatus.GetCurrentSceneStatus(2);
 		List<string> list = new List<string>();
 		list.Add("Scene1");
-		if (currentSceneStatus)
+		if (scene2Unlocked)
 		{
 			list.Add("Scene2");
 		}
-		if (currentSceneStatus2)
+		if (scene3Unlocked)
 		{
 			list.Add("Scene3");
 		}
@@ -799,7 +777,7 @@ public class HomepageUI : MonoBehaviour
 		return !Blacklist && !Ranking && !Recharge && !Achievement;
 	}
 
-	private bool allNotShow1(bool Message, bool Date)
+	private bool allPopupNotShow(bool Message, bool Date)
 	{
 		return !Message && !Date;
 	}
@@ -1184,14 +1162,12 @@ public class HomepageUI : MonoBehaviour
 	{
 		yield return new WaitForSeconds(this.time);
 		gameObject.SetActive(false);
-		yield break;
 	}
 
 	private IEnumerator waitDialog()
 	{
 		yield return new WaitForSeconds(2f);
 		this.dialog.SetActive(false);
-		yield break;
 	}
 
 	/// <summary>
@@ -1250,7 +1226,6 @@ public class HomepageUI : MonoBehaviour
 			TweenScale.Begin(this.date_scene, this.time, new Vector3(1f, 1f, 1f));
 			break;
 		}
-		yield break;
 	}
 
 	/// <summary>
@@ -1287,24 +1262,24 @@ public class HomepageUI : MonoBehaviour
 	/// <summary>
 	/// Decides whether the rating prompt shows on this launch count. It is true at 5, and then at
 	/// each later point where the gap grows by 5 each time. The loop walks 5, 15, 30, 50, 75, …
-	/// (gaps of 10, 15, 20, 25). For example, time 15 is true because at i = 5 next becomes 5 + 2*5
-	/// = 15. Any time below 5 is false.
+	/// (gaps of 10, 15, 20, 25). For example, runTime 15 is true because at i = 5 next becomes 5 + 2*5
+	/// = 15. Any runTime below 5 is false.
 	/// </summary>
-	private bool isRateDisplay(int time)
+	private bool isRateDisplay(int runTime)
 	{
-		if (time == 5)
+		if (runTime == 5)
 		{
 			return true;
 		}
 		int step = 1;
 		int next = 5;
-		for (int i = 1; i < time; i++)
+		for (int i = 1; i < runTime; i++)
 		{
 			if (i % 5 == 0 && next == i)
 			{
 				step++;
 				next += step * 5;
-				if (time == next)
+				if (runTime == next)
 				{
 					return true;
 				}
